@@ -1,0 +1,46 @@
+using UnityEngine;
+using System.Collections;
+using GAF.Core;
+
+public class BF_BackgroundController : MonoBehaviour
+{
+    [Header("Smoke")]
+    [SerializeField]
+    private Animator _smokeAnimator;
+
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+
+    /// <summary>
+    /// Each run fires the smoke trigger and then schedules the next run, 15 to 25 seconds later, so
+    /// one call keeps a chain going.
+    /// </summary>
+    private IEnumerator LaunchSmoke(float delay)
+    {
+        yield return new WaitForSeconds(delay);
+
+        _smokeAnimator.SetTrigger("PlaySmoke");
+
+        var newDelay = Random.Range(15f, 25f);
+
+        StartCoroutine(LaunchSmoke(newDelay));
+    }
+
+    public void StartBackground()
+    {
+
+    }
+
+    public void StopBackground()
+    {
+        // Ends the smoke chain along with every other coroutine on this component.
+        StopAllCoroutines();
+    }
+}

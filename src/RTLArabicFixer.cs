@@ -1,0 +1,4 @@
+/// <summary>
+/// Empty component with no fields or behaviour of its own.
+/// </summary>
+public class RTLArabicFixer : UnityEngine.MonoBehaviour {}
