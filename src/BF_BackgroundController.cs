@@ -35,7 +35,7 @@ public class BF_BackgroundController : MonoBehaviour
 
     public void StartBackground()
     {
-
+        StartCoroutine(LaunchSmoke(Random.Range(15f, 25f)));
     }
 
     public void StopBackground()

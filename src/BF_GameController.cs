@@ -451,7 +451,7 @@ public class BF_GameController : PZ_GameController {
 			}
 			
 			// This sets a floor of row 3 even when a bottom obstacle set a lower minimum.
-			if (_player.IsOnGround) {	// Force an item to spawn up in the air so that the player can see it
+			if (_player.IsOnGround && rowsMin < 3) {	// Force an item to spawn up in the air so that the player can see it
 				rowsMin = 3;
 			}
 			

@@ -203,7 +203,7 @@ public class BF_HudController : MonoBehaviour
 	/// </summary>
 	public void CheckAlertPanelDuration()
 	{
-		if ((_isAlarm && _duration > ALARM_DURATION) || !_isRunning)
+		if (_duration > ALARM_DURATION || !_isRunning)
 			_animator.SetTrigger("StopPanelDuration");
 	}
 
