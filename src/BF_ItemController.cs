@@ -68,7 +68,7 @@ public class BF_ItemController : MonoBehaviour
 					// A flying bat picks a new direction at most three times, every one to three
 					// seconds, then keeps its last heading. Each axis is kept at least 0.1 in
 					// size, so it never stalls.
-					if (_numChange++ < 2)
+					if (_numChange++ < 3)
 					{
 						_randomX = ((Random.Range(0, 2) == 0) ? Random.Range(-1.0f, -0.1f) : Random.Range(0.1f, 1.0f));
 						_randomY = ((Random.Range(0, 2) == 0) ? Random.Range(-1.0f, -0.1f) : Random.Range(0.1f, 1.0f));
