@@ -71,7 +71,7 @@ public class BF_GameController : PZ_GameController {
 	// Use this for initialization  
 	void Start() {
 		// Start music
-		BF_SoundController.Instance.PlayMusic(_musicGame, 0.3f);
+		BF_SoundController.Instance.PlayMusic(_musicGame, BF_Constants.MUSIC_VOLUME_DEFAULT);
 	}
 
 	void OnEnable() {
@@ -89,7 +89,7 @@ public class BF_GameController : PZ_GameController {
 				
 				// This uses the same 4 s window as the bat score. If no bat is caught within it,
 				// the chain resets. The timer goes back to 0 on every bat catch.
-				if(_timerItemScore > 4f) {
+				if(_timerItemScore > BF_Constants.ITEM_COEF_SCORE_DELAY) {
 					_chain = 0;
 				}
 				
@@ -111,15 +111,15 @@ public class BF_GameController : PZ_GameController {
 
 	#region WelleVik interface implementation
 	public override int GetGameID() {
-		return 7;
+		return BF_Constants.GAME_ID;
 	}
 	public override int GetAnalyticsCustomIndex() {
-		return 9;
+		return BF_Constants.ANALYTICS_CUSTOM_INDEX;
 	}
 
 	public override void StartGame(int level, int[] starsZeep, int gameBubz, int[] starsBubz, int bestScore) {
-		// Duck the music
-		BF_SoundController.Instance.FadeMusic(0.3f, 0.02f);
+		// Unduck the music
+		BF_SoundController.Instance.FadeMusic(BF_Constants.MUSIC_VOLUME_DEFAULT, 0.02f);
 
 		// This indexes the level table directly by level number.
 		_levelData = BF_Constants.LEVELS[level];
@@ -181,8 +181,8 @@ public class BF_GameController : PZ_GameController {
 		_isFinished = true;
 		_isLocked = true;
 
-		// Unduck the music
-		BF_SoundController.Instance.FadeMusic(0.1f, 0.02f);
+		// Duck the music
+		BF_SoundController.Instance.FadeMusic(BF_Constants.MUSIC_VOLUME_FADED, 0.02f);
 
 		// Sound
 		BF_SoundController.Instance.PlaySound(win ? _soundGameWin : _soundGameLose);
@@ -245,7 +245,7 @@ public class BF_GameController : PZ_GameController {
 			// Remove the 3rd star
 			_hudController.RemoveBeyondGoal();
 
-			numScore = beyondGoal * 1000;
+			numScore = beyondGoal * BF_Constants.ITEM_BONUS_SCORE_BEYOND_GOAL;
 			// The third star is removed before the bonus score is added.
 			_hudController.AddScore(numScore);
 		}
@@ -265,7 +265,7 @@ public class BF_GameController : PZ_GameController {
 
 	public override void DestroyGame() {
 		// Unduck the music
-		BF_SoundController.Instance.FadeMusic(0.3f, 0.02f);
+		BF_SoundController.Instance.FadeMusic(BF_Constants.MUSIC_VOLUME_DEFAULT, 0.02f);
 	}
 
 	public override void RestartGame(int level, int[] starsZeep, int gameBubz, int[] starsBubz, int bestScore) {
@@ -348,9 +348,9 @@ public class BF_GameController : PZ_GameController {
 			// hundredths and then multiplied by 10. For example, a catch at 1.234 s gives
 			// (int)(2.766*100)=276, times 10 = 2760, so the score is (1000+2760)*combo. After 4 s
 			// the bonus part is clamped to 0.
-			int itemScoreTime = (int)((4f - _timerItemScore) * 100f) * 10;
+			int itemScoreTime = (int)((BF_Constants.ITEM_COEF_SCORE_DELAY - _timerItemScore) * 100f) * 10;
 
-			int score = (1000 + (itemScoreTime < 0 ? 0 : itemScoreTime)) * _hudController.Combo;
+			int score = (BF_Constants.ITEM_BAT_SCORE + (itemScoreTime < 0 ? 0 : itemScoreTime)) * _hudController.Combo;
 
 			// Combo animation
 			if(_hudController.Combo > 1) {
@@ -414,7 +414,7 @@ public class BF_GameController : PZ_GameController {
 		
 		// The cap of 3 is checked when each launch fires, not when it is scheduled, because
 		// several launches can be pending at once.
-		if(NumItemsOnScreen() < 3) {
+		if(NumItemsOnScreen() < BF_Constants.ITEM_MAX_ON_SCREEN) {
 		
 			// Instantiate bat item
 			BF_ItemController item = Instantiate(_itemPrefab).GetComponent<BF_ItemController>();

@@ -145,7 +145,7 @@ public class BF_HudController : MonoBehaviour
 		if (_goalDisplayed != _goal)
 		{
 			_goalAnimTimer += Time.deltaTime;
-			float ratio = _goalAnimTimer / 0.75f;
+			float ratio = _goalAnimTimer / BF_Constants.GOAL_ANIM_DURATION;
 			_goalDisplayed = Mathf.RoundToInt(Mathf.Lerp(_goalLastDisplayed, _goal, ratio));
 			UpdateGoalText();
 
@@ -313,7 +313,7 @@ public class BF_HudController : MonoBehaviour
 	{
 		// Each score gain restarts a half-second count from the current target, so rapid gains
 		// chain smoothly.
-		_scoreAnimDuration = 0.5f;
+		_scoreAnimDuration = BF_Constants.SCORE_ANIM_INCREASE_DURATION;
 		_scoreAnimTimer = 0;
 		_scoreLastDisplayed = _scoreCurrent;
 		_scoreCurrent += add;
@@ -337,7 +337,7 @@ public class BF_HudController : MonoBehaviour
 
 		// Dropping the score to zero animates over one second; as the displayed value falls,
 		// UpdateJauge takes back stars and their rewards.
-		_scoreAnimDuration = 1.0f;
+		_scoreAnimDuration = BF_Constants.SCORE_ANIM_DECREASE_DURATION;
 		_scoreAnimTimer = 0;
 		_scoreLastDisplayed = _scoreCurrent;
 		_scoreCurrent = 0;

@@ -120,7 +120,7 @@ public class BF_ItemController : MonoBehaviour
 			break;
 
 		case BF_ItemType.BonusTime:
-			_duration = 4.0f;
+			_duration = BF_Constants.BONUS_TIME_DISPLAY_DURATION;
 			_currentDuration = 0.0f;
 
 			_clip.addTrigger(EndAnimationSequence, 20);
@@ -185,7 +185,7 @@ public class BF_ItemController : MonoBehaviour
 	/// </summary>
 	public void UpdateProgress(float value)
 	{
-		float newFill = value / 4.0f;
+		float newFill = value / BF_Constants.ITEM_COEF_SCORE_DELAY;
 		if (newFill > 1)
 			newFill = 1.0f;
 
