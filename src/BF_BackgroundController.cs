@@ -28,9 +28,7 @@ public class BF_BackgroundController : MonoBehaviour
 
         _smokeAnimator.SetTrigger("PlaySmoke");
 
-        var newDelay = Random.Range(15f, 25f);
-
-        StartCoroutine(LaunchSmoke(newDelay));
+        StartCoroutine(LaunchSmoke(Random.Range(15f, 25f)));
     }
 
     public void StartBackground()

@@ -274,14 +274,13 @@ public class BF_GameController : PZ_GameController {
 	}
 
 	public override void LaunchBubzParticleHUD(Vector3 fromPosition, int value) {
-		GameObject go = (GameObject) Instantiate(_particlePrefab);
+		GameObject go = Instantiate(_particlePrefab);
 		go.transform.SetParent(_particleContainer.transform);
 		go.transform.localScale = new Vector3(50f, 50f, 1f);
 		
 		go.GetComponent<TrailRenderer>().sortingOrder = 25;
 		
-		PZ_ParticleController particle = go.GetComponent<PZ_ParticleController>();
-		particle.Launch(fromPosition, new Vector3(-400f, 840f, 0f), false, 1.5f, value, EndBubzParticleHUD, null);
+		go.GetComponent<PZ_ParticleController>().Launch(fromPosition, new Vector3(-400f, 840f, 0f), false, 1.5f, value, EndBubzParticleHUD, null);
 	}
 
 	private void EndBubzParticleHUD(int value) {
@@ -289,14 +288,13 @@ public class BF_GameController : PZ_GameController {
 	}
 
 	public override void LaunchZeepParticleHUD(Vector3 fromPosition, int value) {
-		GameObject go = (GameObject) Instantiate(_particleZeepPrefab);
+		GameObject go = Instantiate(_particleZeepPrefab);
 		go.transform.SetParent(_particleContainer.transform);
 		go.transform.localScale = new Vector3(60f, 60f, 1f);
 		
 		go.GetComponent<TrailRenderer>().sortingOrder = 25;
 		
-		PZ_ParticleController particle = go.GetComponent<PZ_ParticleController>();
-		particle.Launch(fromPosition, new Vector3(-340f, 780f, 0f), false, 1.5f, value, EndZeepParticleHUD, null);
+		go.GetComponent<PZ_ParticleController>().Launch(fromPosition, new Vector3(-340f, 780f, 0f), false, 1.5f, value, EndZeepParticleHUD, null);
 	}
 
 	private void EndZeepParticleHUD(int value) {
@@ -304,7 +302,7 @@ public class BF_GameController : PZ_GameController {
 	}
 	
 	public override void LaunchCJParticleHUD(Vector3 fromPosition, int value) {
-		GameObject go = (GameObject) Instantiate(_particleCJPrefab);
+		GameObject go = Instantiate(_particleCJPrefab);
 		go.transform.SetParent(_particleContainer.transform);
 		go.transform.localScale = new Vector3(80f, 80f, 1f);
 		go.GetComponent<SpriteRenderer>().sortingOrder = 29;
@@ -393,12 +391,10 @@ public class BF_GameController : PZ_GameController {
 			}
 		}
 		
-		int num = NumItemsOnScreen();
-		
 		int nums = 1;
 		// Range with ints excludes the maximum. An empty screen gets 1 to 3 new bats; otherwise 0
 		// or 1. The launches are staggered at 0.5 s, 0.8 s and 1.1 s.
-		if(num == 0) {
+		if(NumItemsOnScreen() == 0) {
 			nums = UnityEngine.Random.Range(1, 4);
 		} else {
 			nums = UnityEngine.Random.Range(0, 2);
@@ -570,7 +566,7 @@ public class BF_GameController : PZ_GameController {
 	
 	#region particles
 	public void LaunchBubzParticle(Vector3 fromPosition, int value) {
-		GameObject go = (GameObject) Instantiate(_particlePrefab);
+		GameObject go = Instantiate(_particlePrefab);
 		go.transform.SetParent(_particleContainer.transform);
 		go.transform.localScale = new Vector3(0.3f, 0.3f, 1f);
 		

@@ -383,7 +383,7 @@ public class BF_HudController : MonoBehaviour
 			// Each star is centred along the gauge at its score over the last, highest threshold,
 			// keeping its anchor width. With thresholds 100, 200, 400, the first sits at 0.25.
 			var offset = (starRectTransform.anchorMax.x - starRectTransform.anchorMin.x) / 2.0f;
-			float anchorX = ((float)_starsScores[i] / (float)_starsScores[_starsScores.Length - 1]);
+			float anchorX = (float)_starsScores[i] / _starsScores[_starsScores.Length - 1];
 			starRectTransform.anchorMin = new Vector2(anchorX - offset, 0.0f);
 			starRectTransform.anchorMax = new Vector2(anchorX + offset, 1.0f);
 			starRectTransform.offsetMin = new Vector2(starRectTransform.offsetMin.x, 0);
@@ -413,7 +413,7 @@ public class BF_HudController : MonoBehaviour
 	private void UpdateJauge(bool increase)
 	{
 		// The gauge is full when the score reaches the last star threshold.
-		_jauge.fillAmount = (float)_scoreDisplayed / (float)_starsScores[_starsScores.Length - 1];
+		_jauge.fillAmount = (float)_scoreDisplayed / _starsScores[_starsScores.Length - 1];
 
 		for (int i = 0; i < _stars.Length; i++)
 		{
@@ -472,8 +472,7 @@ public class BF_HudController : MonoBehaviour
 		Image image = button.GetComponent<Image>();
 		string path = "Games/QuavebexGames/ui/" + image.sprite.name;
 		path = path.Substring(0, path.LastIndexOf("-") + 1) + state;
-		Sprite sprite = Resources.Load<Sprite> (path);
-		image.sprite = sprite;
+		image.sprite = Resources.Load<Sprite> (path);
 	}
 
 	// Sets sound state
@@ -484,7 +483,7 @@ public class BF_HudController : MonoBehaviour
 		int soundState = PZ_DatasController.RetrieveIntValue (_gamePathPrefix, "keySoundState", 1) == 1 ? 0 : 1;
 		PZ_DatasController.SaveIntValue (_gamePathPrefix, "keySoundState", soundState);
 		UpdateButton(_buttonSound, (soundState == 0 ? "off" : "on"));
-		BF_SoundController.Instance.SetSoundMute(soundState == 0 ? true : false);
+		BF_SoundController.Instance.SetSoundMute(soundState == 0);
 
 		return soundState;
 	}
@@ -496,7 +495,7 @@ public class BF_HudController : MonoBehaviour
 		int musicState = PZ_DatasController.RetrieveIntValue (_gamePathPrefix, "keyMusicState", 1) == 1 ? 0 : 1;
 		PZ_DatasController.SaveIntValue (_gamePathPrefix, "keyMusicState", musicState);
 		UpdateButton (_buttonMusic, (musicState == 0 ? "off" : "on"));
-		BF_SoundController.Instance.SetMusicMute(musicState == 0 ? true : false);
+		BF_SoundController.Instance.SetMusicMute(musicState == 0);
 
 		return musicState;
 	}
